@@ -1,12 +1,15 @@
 using System;
+using System.IO;
+using System.Text;
 using CALVABEX.Driver;
 
 foreach (string inf in args)
 {
-    string name = null, path = null;
+    var path = new StringBuilder(260);
+    IntPtr name = IntPtr.Zero;
     uint size = 0;
-    if (Utils.SetupCopyOEMInf(inf, null, 0, 0, ref name, 260, ref size, ref path))
-        Console.WriteLine($"{inf} copied to {path} ({name})");
+    if (Utils.SetupCopyOEMInf(inf, null, 0, 0, path, 260, ref size, ref name))
+        Console.WriteLine($"{inf} copied to {path} ({Path.GetFileName(path.ToString())})");
     else
         Console.WriteLine($"{inf} not copied");
 }

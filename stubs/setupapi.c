@@ -8,10 +8,8 @@
 #include <sys/stat.h>
 #include <unistd.h>
 
-static void set(char **s, const char *v) { if (s) { free(*s); *s = strdup(v); } }
-
 int SetupCopyOEMInfA(const char *src, const char *location, unsigned type, unsigned style,
-                     char **name, unsigned size, unsigned *required, char **path)
+                     char *dest, unsigned size, unsigned *required, char **name)
 {
     const char *win = getenv("WINDIR");
     char dst[4096], buf[8192];
@@ -29,8 +27,7 @@ int SetupCopyOEMInfA(const char *src, const char *location, unsigned type, unsig
     if (r) { unlink(dst); return 0; }
     n = strlen(dst) + 1;
     if (required) *required = n;
-    set(name, strrchr(dst, '/') + 1);
-    if (size < n) dst[size ? size - 1 : 0] = 0;
-    set(path, dst);
+    if (dest && size) snprintf(dest, size, "%s", dst);
+    if (dest && name && size >= n) *name = dest + (strrchr(dst, '/') + 1 - dst);
     return size >= n;
 }

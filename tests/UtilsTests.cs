@@ -1,5 +1,7 @@
+using System;
 using System.IO;
 using System.Runtime.InteropServices;
+using System.Text;
 using CALVABEX.Driver;
 using Xunit;
 
@@ -14,21 +16,23 @@ public class UtilsTests
     [Fact]
     public void CopiesTheInfIntoTheInfFolder()
     {
-        string inf = Path.Combine(win, "driver.inf"), name = null, path = null;
+        string inf = Path.Combine(win, "driver.inf");
         File.WriteAllText(inf, "[Version]\nClass=Net\n");
+        var path = new StringBuilder(260);
+        IntPtr name = IntPtr.Zero;
         uint size = 0;
-        Assert.True(Utils.SetupCopyOEMInf(inf, null, 0, 0, ref name, 260, ref size, ref path));
-        Assert.Equal(File.ReadAllBytes(inf), File.ReadAllBytes(path));
-        Assert.Equal(Path.GetFileName(path), name);
+        Assert.True(Utils.SetupCopyOEMInf(inf, null, 0, 0, path, 260, ref size, ref name));
+        Assert.Equal(File.ReadAllBytes(inf), File.ReadAllBytes(path.ToString()));
+        Assert.NotEqual(IntPtr.Zero, name);
         Assert.Equal((uint)path.Length + 1, size);
     }
 
     [Fact]
     public void MissingInfIsNotCopied()
     {
-        string name = null, path = null;
+        IntPtr name = IntPtr.Zero;
         uint size = 0;
-        Assert.False(Utils.SetupCopyOEMInf(Path.Combine(win, "none.inf"), null, 0, 0, ref name, 260, ref size, ref path));
+        Assert.False(Utils.SetupCopyOEMInf(Path.Combine(win, "none.inf"), null, 0, 0, new StringBuilder(260), 260, ref size, ref name));
         Assert.False(Directory.Exists(Path.Combine(win, "INF")));
     }
 }
