@@ -21,7 +21,7 @@ public class UtilsTests
         var path = new StringBuilder(260);
         IntPtr name = IntPtr.Zero;
         uint size = 0;
-        Assert.True(Utils.SetupCopyOEMInf(inf, null, 0, 0, path, 260, ref size, ref name));
+        Assert.True(Utils.SetupCopyOEMInf(inf, null, 0, 0, path, (uint)path.Capacity, ref size, ref name));
         Assert.Equal(File.ReadAllBytes(inf), File.ReadAllBytes(path.ToString()));
         Assert.NotEqual(IntPtr.Zero, name);
         Assert.Equal((uint)path.Length + 1, size);
