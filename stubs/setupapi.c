@@ -28,6 +28,6 @@ int SetupCopyOEMInfA(const char *src, const char *location, unsigned type, unsig
     n = strlen(dst) + 1;
     if (required) *required = n;
     if (dest && size) snprintf(dest, size, "%s", dst);
-    if (dest && name && size >= n) *name = dest + (strrchr(dst, '/') + 1 - dst);
+    if (dest && name && size >= n) *name = strrchr(dest, '/') + 1;
     return size >= n;
 }
